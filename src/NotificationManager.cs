@@ -29,15 +29,14 @@ public class NotificationManager : MonoBehaviour {
     {
         currentDate = System.DateTime.Now;
 
-        temp= Convert.ToInt64(PlayerPrefs.GetString("sysString"));
+        temp= Convert.ToInt64(PlayerPrefs.GetString("sysString", currentDate.ToBinary().ToString()));
 
         DateTime oldDate = DateTime.FromBinary(temp);
         print("oldDate: " + oldDate);
 
         difference = currentDate.Subtract(oldDate);
         print("Difference: " + difference);
-        // Seconds is only the 0–59 component, not the whole span.
-        print("Difference: " + difference.Seconds);
+        print("Difference: " + difference.TotalSeconds);
         
     }
 

@@ -8,7 +8,7 @@ public class NotificationManager : MonoBehaviour {
 
     long temp;
 
-    static bool Obj=false;
+    static bool instanceKept=false;
 
     /// <summary>
     /// The static flag outlives scene loads, so the first instance is kept across scenes and any
@@ -16,10 +16,10 @@ public class NotificationManager : MonoBehaviour {
     /// </summary>
     void Awake()
     {
-        if (!Obj)
+        if (!instanceKept)
         {
             DontDestroyOnLoad(this.gameObject);
-            Obj = true;
+            instanceKept = true;
         }
         else
             Destroy(this.gameObject);

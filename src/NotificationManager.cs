@@ -6,8 +6,6 @@ public class NotificationManager : MonoBehaviour {
     DateTime oldDate;
     TimeSpan difference;
 
-    long temp;
-
     static bool instanceKept=false;
 
     /// <summary>
@@ -29,9 +27,7 @@ public class NotificationManager : MonoBehaviour {
     {
         currentDate = System.DateTime.Now;
 
-        temp= Convert.ToInt64(PlayerPrefs.GetString("sysString", currentDate.ToBinary().ToString()));
-
-        DateTime oldDate = DateTime.FromBinary(temp);
+        DateTime oldDate = DateTime.FromBinary(Convert.ToInt64(PlayerPrefs.GetString("sysString", currentDate.ToBinary().ToString())));
         print("oldDate: " + oldDate);
 
         difference = currentDate.Subtract(oldDate);

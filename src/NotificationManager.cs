@@ -27,7 +27,7 @@ public class NotificationManager : MonoBehaviour {
     {
         currentDate = System.DateTime.Now;
 
-        DateTime oldDate = DateTime.FromBinary(Convert.ToInt64(PlayerPrefs.GetString("sysString", currentDate.ToBinary().ToString())));
+        oldDate = DateTime.FromBinary(Convert.ToInt64(PlayerPrefs.GetString("sysString", currentDate.ToBinary().ToString())));
         print("oldDate: " + oldDate);
 
         difference = currentDate.Subtract(oldDate);
